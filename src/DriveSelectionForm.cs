@@ -1,0 +1,62 @@
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+
+public sealed partial class DriveSelectionForm : Form
+{
+	public DriveSelectionForm()
+	{
+		this.InitializeComponent();
+		// SelectedIndex 0 below throws if GetDriveNames returns an empty array.
+		ComboBox1.Items.AddRange((object[])this.GetDriveNames());
+		ComboBox1.SelectedIndex = 0;
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private Container components;
+
+	private RecordGrid recordGrid;
+
+	private CancelButton btnCancel;
+
+	private ComboBox ComboBox1;
+
+	private Button btnNew;
+
+	private TextBox TextBox1;
+
+	private Label label1;
+
+	private Label label2;
+
+	private OkButton btnOk;
+
+	private DriveInfo selectedDrive;
+
+	private bool flag;
+
+	private MainForm mainForm;
+
+	private DataView dataView;
+
+	private Label label3;
+
+	private Button btnSelectFile;
+
+	private TextBox TextBox2;
+
+	private Label label4;
+
+	private HelpProvider helpProvider;
+
+	private int count;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Instances hold no state; the static LoadImage is what callers use.
+/// </summary>
+public sealed class ImageLoader
+{
+	public ImageLoader()
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+
+[DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+internal sealed class Resources2
+{
+	/// <summary>
+	/// Created by the resource builder; holds the cached manager and culture.
+	/// </summary>
+	internal Resources2()
+	{
+	}
+
+	private static ResourceManager resourceMan;
+
+	private static CultureInfo resourceCulture;
+}

@@ -1,0 +1,32 @@
+using System.ComponentModel;
+using System.Media;
+using System.Windows.Forms;
+
+public sealed partial class WarningForm : Form
+{
+	public WarningForm()
+	{
+		this.InitializeComponent();
+		// Plays the exclamation sound once, each time a warning form is created.
+		SystemSounds.Exclamation.Play();
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private Container components;
+
+	private Panel panel1;
+
+	private Label label1;
+
+	private Button btnOk;
+
+	private Button btnCancel;
+}
