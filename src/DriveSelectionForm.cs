@@ -22,6 +22,20 @@ public sealed partial class DriveSelectionForm : Form
 		base.Dispose(disposing);
 	}
 
+	/// <summary>
+	/// Names of this machine's drives; a running system always has at least one.
+	/// </summary>
+	private string[] GetDriveNames()
+	{
+		DriveInfo[] drives = DriveInfo.GetDrives();
+		string[] names = new string[drives.Length];
+		for (int i = 0; i < drives.Length; i++)
+		{
+			names[i] = drives[i].Name;
+		}
+		return names;
+	}
+
 	private Container components;
 
 	private RecordGrid recordGrid;

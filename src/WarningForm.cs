@@ -20,6 +20,18 @@ public sealed partial class WarningForm : Form
 		base.Dispose(disposing);
 	}
 
+	/// <summary>
+	/// Shows the message in a modal warning; btnOk answers Yes and btnCancel answers No.
+	/// </summary>
+	public static DialogResult bx(string message)
+	{
+		using (WarningForm warningForm = new WarningForm())
+		{
+			warningForm.label1.Text = message;
+			return warningForm.ShowDialog();
+		}
+	}
+
 	private Container components;
 
 	private Panel panel1;
