@@ -15,9 +15,9 @@ public sealed class BalloonToolTip : ToolTip
 	}
 
 	/// <summary>
-	/// The container is not used, so this tooltip is not disposed along with it.
+	/// The base constructor adds this tooltip to the container, so it is disposed along with it.
 	/// </summary>
-	public BalloonToolTip(IContainer container)
+	public BalloonToolTip(IContainer container) : base(container)
 	{
 		this.UseAnimation = true;
 		this.AutoPopDelay = 6000;

@@ -48,15 +48,16 @@ public sealed class GradientLabel : Label
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		// Paints only the text with the gradient brush; the base background painting is skipped.
-		// The brush is not disposed.
-		LabelTextRenderer.DrawLabel(this, e.Graphics, this.CreateGradientBrush(), 0, 0);
+		using (Brush brush = this.CreateGradientBrush())
+		{
+			LabelTextRenderer.DrawLabel(this, e.Graphics, brush, 0, 0);
+		}
 	}
 
 	private Rectangle GetGradientBounds()
 	{
-		// The bounds use font height as width and text length as height, so an empty Text gives a
-		// zero-height rectangle.
-		return new Rectangle(0, 0, this.Font.Height, this.Text.Length);
+		// The gradient spans the label's client area, where DrawLabel draws the text.
+		return this.ClientRectangle;
 	}
 
 	protected Brush CreateGradientBrush()

@@ -21,6 +21,15 @@ public class ImageButton : Button
 		this.MouseDown += new MouseEventHandler(this.HandleMouseDown);
 	}
 
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			this.imageList.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
 	/// <summary>
 	/// Adds the up image and then the down image; this order is what the indices 0 and 1 rely on.
 	/// </summary>

@@ -16,7 +16,10 @@ public sealed class LabelTextRenderer
 		Rectangle rectangle = owner.ClientRectangle;
 		rectangle.X += x;
 		rectangle.Y += y;
-		graphics.DrawString(owner.Text, owner.Font, brush, rectangle, CreateStringFormat(owner));
+		using (StringFormat format = CreateStringFormat(owner))
+		{
+			graphics.DrawString(owner.Text, owner.Font, brush, rectangle, format);
+		}
 	}
 
 	public static StringFormat CreateStringFormat(Label owner)

@@ -88,12 +88,12 @@ public sealed class NumericTextBox : TextBox
 			this.SelectionStart = 3;
 		}
 		// KeyValue above 47 skips control keys such as Back, Tab and arrows, so only rejected
-		// printable keys lose the last character.
-		if (!this.keyAccepted && e.KeyValue > 47)
+		// printable keys lose the character they typed, the one before the caret.
+		if (!this.keyAccepted && e.KeyValue > 47 && this.SelectionStart > 0)
 		{
-			int length = this.Text.Length - 1;
-			this.Text = this.Text.Substring(0, length);
-			this.SelectionStart = length + 1;
+			int length = this.SelectionStart - 1;
+			this.Text = this.Text.Remove(length, 1);
+			this.SelectionStart = length;
 		}
 	}
 

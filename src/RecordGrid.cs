@@ -548,7 +548,7 @@ public sealed class RecordGrid : DataGridView
 
 	/// <summary>
 	/// Realigns the total boxes after column widths change, matching controls by the uppercased
-	/// name against the spec field name.
+	/// name against the prefix plus the spec field name, as AddInputBoxes names them.
 	/// </summary>
 	public int PositionInputBoxes(Panel p)
 	{
@@ -560,7 +560,7 @@ public sealed class RecordGrid : DataGridView
 			string[] array = this.columnSpecs[i].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
 			foreach (Control control in p.Controls)
 			{
-				if (control.Name.ToUpper() == array[2].TrimStart(new char[0]))
+				if (control.Name.ToUpper() == (ResourceStringDecoder.GetString(1853113986) + array[2].TrimStart(new char[0])).ToUpper())
 				{
 					control.Left = num;
 					control.Width = width;

@@ -338,14 +338,18 @@ public sealed class RecordFilterForm : Form {
          // Load handler.
          dlg.SetMode(0);
          dlg.mainForm = b;
-         return dlg.ShowDialog();
+         using (dlg) {
+            return dlg.ShowDialog();
+         }
       }
       // Show the form in mode 1.
       public static DialogResult ShowSelect(MainForm b) {
          var dlg = new RecordFilterForm();
          dlg.mainForm = b;
          dlg.SetMode(1); 
-         return dlg.ShowDialog();
+         using (dlg) {
+            return dlg.ShowDialog();
+         }
       }
       
       // Set properties for this form.
@@ -426,7 +430,15 @@ public sealed class RecordFilterForm : Form {
          // empty column text or no operator gives an empty filter.
          this.firstFilter = this.ComposePredicate(firstColumnBox.Text, firstOperatorBox.SelectedIndex, firstValueBox.Text);
          this.clearFirstButton.Enabled = (this.firstFilter != string.Empty);
-         this.ApplyFilter();
+         try {
+            this.ApplyFilter();
+         } catch (EvaluateException ex) {
+            // A value that the column cannot take, such as letters for a number column, drops
+            // this predicate again, so the view and the panels agree.
+            MessageBox.Show(ex.Message);
+            this.ResetFirstPredicate();
+            this.ApplyFilter();
+         }
       }
       // Call to action -> reset contents of panel for 1st predicate.
       private void ClearFirstClick(object a, EventArgs e) {
@@ -462,7 +474,14 @@ public sealed class RecordFilterForm : Form {
          // Same rule as the first panel: the filter is taken only on leaving the panel.
          this.secondFilter = this.ComposePredicate(secondColumnBox.Text, secondOperatorBox.SelectedIndex, secondValueBox.Text);
          this.clearSecondButton.Enabled = (this.secondFilter != string.Empty);
-         this.ApplyFilter();
+         try {
+            this.ApplyFilter();
+         } catch (EvaluateException ex) {
+            // As in the first panel, a value that the column cannot take drops this predicate.
+            MessageBox.Show(ex.Message);
+            this.ResetSecondPredicate();
+            this.ApplyFilter();
+         }
       }
       // Call to action -> reset contents of panel for 2nd predicate.
       private void ClearSecondClick(object a, EventArgs e) {

@@ -13,7 +13,7 @@ internal static class Tests
 	[STAThread]
 	private static int Main()
 	{
-		Action[] tests = { WarningAnswersYesOnOkAndNoOnCancel, AddColumnAddsOneColumnPerNameInOrder, AlignmentsMapToStringAlignments, StringFormatFollowsMnemonicAndRightToLeft, MissingImageGivesBlankPlaceholder };
+		Action[] tests = { WarningAnswersYesOnOkAndNoOnCancel, AddColumnAddsOneColumnPerNameInOrder, AlignmentsMapToStringAlignments, StringFormatFollowsMnemonicAndRightToLeft, EmptyGradientLabelPaints, MissingImageGivesBlankPlaceholder };
 		int passed = 0, failed = 0;
 		foreach (Action test in tests)
 		{
@@ -112,6 +112,16 @@ internal static class Tests
 		format = LabelTextRenderer.CreateStringFormat(label);
 		Check(format.HotkeyPrefix != HotkeyPrefix.Show, "mnemonic shown for UseMnemonic false");
 		Check((format.FormatFlags & StringFormatFlags.DirectionRightToLeft) == 0, "right-to-left set for RightToLeft.No");
+	}
+
+	private static void EmptyGradientLabelPaints()
+	{
+		GradientLabel label = new GradientLabel();
+		label.Size = new Size(200, 24);
+		using (Bitmap bitmap = new Bitmap(200, 24))
+		{
+			label.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 24));
+		}
 	}
 
 	private static void MissingImageGivesBlankPlaceholder()
