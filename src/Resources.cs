@@ -4,12 +4,12 @@ using System.Globalization;
 using System.Resources;
 
 [DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-internal sealed class Resources2
+internal sealed class Resources
 {
 	/// <summary>
 	/// Created by the resource builder; holds the cached manager and culture.
 	/// </summary>
-	internal Resources2()
+	internal Resources()
 	{
 	}
 
