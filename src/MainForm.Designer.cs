@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 public sealed partial class MainForm
 {
-	private void DoWindowsFormsStuff()
+	private void InitializeComponent()
 	{
 		this.components = new Container();
 		this.mnuMain = new MenuStrip();

@@ -69,8 +69,8 @@ public sealed partial class MainForm : Form
 			// Marks every loaded row unchanged, so only edits made after loading count as changes.
 			this.Records.AcceptChanges();
 		}
-		this.DoWindowsFormsStuff();
-		// Set after DoWindowsFormsStuff, which creates helpProvider; running it earlier would
+		this.InitializeComponent();
+		// Set after InitializeComponent, which creates helpProvider; running it earlier would
 		// dereference null.
 		this.helpProvider.HelpNamespace = this.HelpLocation;
 		this.helpProvider.SetShowHelp(this, true);

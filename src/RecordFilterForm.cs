@@ -561,7 +561,7 @@ public sealed class RecordFilterForm : Form {
       // Delete all records that match the filter and save the file.
       private void DeleteClick(object sp, EventArgs e) {
         // Only a Yes answer deletes anything.
-        if (WarningForm.bx("Zcela odstranit všechny záznamy, které odpovídají zadané podmínce? Operace je nevratná.") == DialogResult.Yes) {
+        if (WarningForm.Confirm("Zcela odstranit všechny záznamy, které odpovídají zadané podmínce? Operace je nevratná.") == DialogResult.Yes) {
             // quick delete...
             foreach (DataRowView rowView in this.view) {
                 rowView.Delete();

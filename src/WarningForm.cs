@@ -23,7 +23,7 @@ public sealed partial class WarningForm : Form
 	/// <summary>
 	/// Shows the message in a modal warning; btnOk answers Yes and btnCancel answers No.
 	/// </summary>
-	public static DialogResult bx(string message)
+	public static DialogResult Confirm(string message)
 	{
 		using (WarningForm warningForm = new WarningForm())
 		{

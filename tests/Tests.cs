@@ -42,7 +42,7 @@ internal static class Tests
 	}
 
 	/// <summary>
-	/// Calls WarningForm.bx as the delete job does, and clicks the named button once the warning
+	/// Calls WarningForm.Confirm as the delete job does, and clicks the named button once the warning
 	/// is shown; gives the answer and the text that the warning showed.
 	/// </summary>
 	private static DialogResult Answer(string message, string buttonName, out string shown)
@@ -64,7 +64,7 @@ internal static class Tests
 			}
 		};
 		timer.Start();
-		DialogResult result = WarningForm.bx(message);
+		DialogResult result = WarningForm.Confirm(message);
 		timer.Dispose();
 		shown = text;
 		return result;
