@@ -8,7 +8,7 @@ public sealed partial class DriveSelectionForm
 	{
 		this.components = new Container();
 		this.recordGrid = new RecordGrid();
-		this.ComboBox1 = new ComboBox();
+		this.driveBox = new ComboBox();
 		this.btnNew = new Button();
 		this.TextBox1 = new TextBox();
 		this.TextBox2 = new TextBox();
@@ -26,11 +26,11 @@ public sealed partial class DriveSelectionForm
 		this.label1.Location = new Point(12, 15);
 		this.label1.Size = new Size(100, 22);
 		this.label1.Text = "Jednotka:";
-		// ComboBox1
-		this.ComboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.ComboBox1.Location = new Point(120, 12);
-		this.ComboBox1.Size = new Size(200, 25);
-		this.ComboBox1.TabIndex = 0;
+		// driveBox
+		this.driveBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.driveBox.Location = new Point(120, 12);
+		this.driveBox.Size = new Size(200, 25);
+		this.driveBox.TabIndex = 0;
 		// btnNew
 		this.btnNew.Location = new Point(340, 10);
 		this.btnNew.Size = new Size(120, 30);
@@ -77,7 +77,7 @@ public sealed partial class DriveSelectionForm
 		this.CancelButton = this.btnCancel;
 		this.ClientSize = new Size(472, 404);
 		this.Controls.Add(this.label1);
-		this.Controls.Add(this.ComboBox1);
+		this.Controls.Add(this.driveBox);
 		this.Controls.Add(this.btnNew);
 		this.Controls.Add(this.label2);
 		this.Controls.Add(this.TextBox1);

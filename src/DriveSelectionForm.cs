@@ -9,8 +9,8 @@ public sealed partial class DriveSelectionForm : Form
 	{
 		this.InitializeComponent();
 		// SelectedIndex 0 below throws if GetDriveNames returns an empty array.
-		ComboBox1.Items.AddRange((object[])this.GetDriveNames());
-		ComboBox1.SelectedIndex = 0;
+		driveBox.Items.AddRange((object[])this.GetDriveNames());
+		driveBox.SelectedIndex = 0;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -42,7 +42,7 @@ public sealed partial class DriveSelectionForm : Form
 
 	private CancelButton btnCancel;
 
-	private ComboBox ComboBox1;
+	private ComboBox driveBox;
 
 	private Button btnNew;
 

@@ -91,9 +91,9 @@ public sealed class NumericTextBox : TextBox
 		// printable keys lose the character they typed, the one before the caret.
 		if (!this.keyAccepted && e.KeyValue > 47 && this.SelectionStart > 0)
 		{
-			int length = this.SelectionStart - 1;
-			this.Text = this.Text.Remove(length, 1);
-			this.SelectionStart = length;
+			int index = this.SelectionStart - 1;
+			this.Text = this.Text.Remove(index, 1);
+			this.SelectionStart = index;
 		}
 	}
 

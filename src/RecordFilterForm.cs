@@ -332,20 +332,20 @@ public sealed class RecordFilterForm : Form {
     #region Methods
       // Show the form in mode 0.
       [STAThread]
-      public static DialogResult ShowBrowse(MainForm b) {
+      public static DialogResult ShowBrowse(MainForm mainForm) {
          var dlg = new RecordFilterForm();
          // The title and layout are set before the form is shown; the data is bound later in the
          // Load handler.
          dlg.SetMode(0);
-         dlg.mainForm = b;
+         dlg.mainForm = mainForm;
          using (dlg) {
             return dlg.ShowDialog();
          }
       }
       // Show the form in mode 1.
-      public static DialogResult ShowSelect(MainForm b) {
+      public static DialogResult ShowSelect(MainForm mainForm) {
          var dlg = new RecordFilterForm();
-         dlg.mainForm = b;
+         dlg.mainForm = mainForm;
          dlg.SetMode(1); 
          using (dlg) {
             return dlg.ShowDialog();
@@ -353,7 +353,7 @@ public sealed class RecordFilterForm : Form {
       }
       
       // Set properties for this form.
-      private void RecordFilterFormLoad(object a, EventArgs e) {
+      private void RecordFilterFormLoad(object sender, EventArgs e) {
          // Bind the data
          this.helpProvider.HelpNamespace = this.mainForm.HelpLocation;
          // mainForm must be assigned before ShowDialog, because Load reads the view, table and
@@ -399,7 +399,7 @@ public sealed class RecordFilterForm : Form {
       }
 
       // Combo box for 1st column has new value.
-      private void FirstColumnChanged(object a, EventArgs e) {
+      private void FirstColumnChanged(object sender, EventArgs e) {
          // Reset sets SelectedIndex to -1, which raises this event; returning keeps the operator
          // list unchanged.
          if (firstColumnBox.SelectedIndex == -1) {
@@ -419,13 +419,13 @@ public sealed class RecordFilterForm : Form {
          firstOperatorBox.Focus();
       }
       // Combo box for operator has new value.
-      private void FirstOperatorChanged(object a, EventArgs e) {
+      private void FirstOperatorChanged(object sender, EventArgs e) {
          if (firstOperatorBox.SelectedIndex > 0) {
             firstValueBox.Focus();
          }
       }
       // The predicate panel has lost focus.
-      private void FirstPredicateLeave(object a, EventArgs e) {
+      private void FirstPredicateLeave(object sender, EventArgs e) {
          // The filter is rebuilt only when focus leaves the whole panel, not on each edit; an
          // empty column text or no operator gives an empty filter.
          this.firstFilter = this.ComposePredicate(firstColumnBox.Text, firstOperatorBox.SelectedIndex, firstValueBox.Text);
@@ -441,13 +441,13 @@ public sealed class RecordFilterForm : Form {
          }
       }
       // Call to action -> reset contents of panel for 1st predicate.
-      private void ClearFirstClick(object a, EventArgs e) {
+      private void ClearFirstClick(object sender, EventArgs e) {
          this.ResetFirstPredicate();
          this.ApplyFilter();
       }
 
       // Combo box for 2nd column has new value.
-      private void SecondColumnChanged(object a, EventArgs e) {
+      private void SecondColumnChanged(object sender, EventArgs e) {
          if (secondColumnBox.SelectedIndex == -1) {
             return;
          }
@@ -464,13 +464,13 @@ public sealed class RecordFilterForm : Form {
          secondOperatorBox.Focus();
       }
       // Combo box for operator has new value.
-      private void SecondOperatorChanged(object a, EventArgs e) {
+      private void SecondOperatorChanged(object sender, EventArgs e) {
          if (secondOperatorBox.SelectedIndex > 0) {
             secondValueBox.Focus();
          }
       }
       // The predicate panel has lost focus.
-      private void SecondPredicateLeave(object a, EventArgs e) {
+      private void SecondPredicateLeave(object sender, EventArgs e) {
          // Same rule as the first panel: the filter is taken only on leaving the panel.
          this.secondFilter = this.ComposePredicate(secondColumnBox.Text, secondOperatorBox.SelectedIndex, secondValueBox.Text);
          this.clearSecondButton.Enabled = (this.secondFilter != string.Empty);
@@ -484,32 +484,32 @@ public sealed class RecordFilterForm : Form {
          }
       }
       // Call to action -> reset contents of panel for 2nd predicate.
-      private void ClearSecondClick(object a, EventArgs e) {
+      private void ClearSecondClick(object sender, EventArgs e) {
          this.ResetSecondPredicate();
          this.ApplyFilter();
       }
       // Compose filter expression with three arguments.
-      private string ComposePredicate(string a, int b, string c) {
+      private string ComposePredicate(string column, int operatorIndex, string value) {
          // An empty string means no condition; ApplyFilter skips empty parts.
          string s = string.Empty;
-         if (a == string.Empty || b < 0) {
+         if (column == string.Empty || operatorIndex < 0) {
             return s;
          }
          // Single quotes are doubled so the value stays inside the quoted literal, for example
          // O'Neil becomes 'O''Neil'.
-         c = (c ?? string.Empty).Replace("'", "''");
+         value = (value ?? string.Empty).Replace("'", "''");
          // The value is always quoted, including for numeric columns; cases 6 to 8 add extra text
          // around the value.
-         switch (b) {
-            case 0: s = a + " = '" + c + "'";                                break;
-            case 1: s = a + " < '" + c + "'";                                break;
-            case 2: s = a + " <= '" + c + "'";                               break;
-            case 3: s = a + " > '" + c + "'";                                break;
-            case 4: s = a + " >= '" + c + "'";                               break;
-            case 5: s = a + " LIKE '" + c + "'";                             break;
-            case 6: s = a + ResourceStringDecoder.GetString(1853116694) + c + ResourceStringDecoder.GetString(1853114821); break;
-            case 7: s = a + ResourceStringDecoder.GetString(1853116708) + c + ResourceStringDecoder.GetString(1853114821); break;
-            case 8: s = a + ResourceStringDecoder.GetString(1853116708) + c + "'"; break;
+         switch (operatorIndex) {
+            case 0: s = column + " = '" + value + "'";                       break;
+            case 1: s = column + " < '" + value + "'";                       break;
+            case 2: s = column + " <= '" + value + "'";                      break;
+            case 3: s = column + " > '" + value + "'";                       break;
+            case 4: s = column + " >= '" + value + "'";                      break;
+            case 5: s = column + " LIKE '" + value + "'";                    break;
+            case 6: s = column + ResourceStringDecoder.GetString(1853116694) + value + ResourceStringDecoder.GetString(1853114821); break;
+            case 7: s = column + ResourceStringDecoder.GetString(1853116708) + value + ResourceStringDecoder.GetString(1853114821); break;
+            case 8: s = column + ResourceStringDecoder.GetString(1853116708) + value + "'"; break;
          }
          return s;
       }
@@ -538,8 +538,8 @@ public sealed class RecordFilterForm : Form {
       public int GetMode() {
          return this.mode;
       }
-      public void SetMode(int a) {
-         this.mode = a;
+      public void SetMode(int mode) {
+         this.mode = mode;
          // Mode 0 hides delete; the other mode shrinks the grid by 25 and grows the footer by 25
          // so the delete row fits, keeping the grid top plus height at footer top minus 1.
          if (this.mode == 0) {
@@ -559,7 +559,7 @@ public sealed class RecordFilterForm : Form {
       }
 
       // Delete all records that match the filter and save the file.
-      private void DeleteClick(object sp, EventArgs e) {
+      private void DeleteClick(object sender, EventArgs e) {
         // Only a Yes answer deletes anything.
         if (WarningForm.Confirm("Zcela odstranit všechny záznamy, které odpovídají zadané podmínce? Operace je nevratná.") == DialogResult.Yes) {
             // quick delete...

@@ -40,33 +40,33 @@ public sealed class RecordGrid : DataGridView
 		this.dataTable = new DataTable();
 	}
 
-	public void AddKeyHandler(KeyEventHandler keyCh)
+	public void AddKeyHandler(KeyEventHandler handler)
 	{
 		// Lock-free add: the swap is retried until no other thread has changed the delegate in
 		// between.
-		KeyEventHandler keyEventHandler = this.keyHandler;
-		KeyEventHandler keyEventHandler2;
+		KeyEventHandler current = this.keyHandler;
+		KeyEventHandler previous;
 		do
 		{
-			keyEventHandler2 = keyEventHandler;
-			KeyEventHandler value = (KeyEventHandler)Delegate.Combine(keyEventHandler2, keyCh);
-			keyEventHandler = Interlocked.CompareExchange<KeyEventHandler>(ref this.keyHandler, value, keyEventHandler2);
+			previous = current;
+			KeyEventHandler value = (KeyEventHandler)Delegate.Combine(previous, handler);
+			current = Interlocked.CompareExchange<KeyEventHandler>(ref this.keyHandler, value, previous);
 		}
-		while (keyEventHandler != keyEventHandler2);
+		while (current != previous);
 	}
 
-	public void RemoveKeyHandler(KeyEventHandler keyCh)
+	public void RemoveKeyHandler(KeyEventHandler handler)
 	{
 		// Lock-free remove using the same compare-and-swap retry as AddKeyHandler.
-		KeyEventHandler keyEventHandler = this.keyHandler;
-		KeyEventHandler keyEventHandler2;
+		KeyEventHandler current = this.keyHandler;
+		KeyEventHandler previous;
 		do
 		{
-			keyEventHandler2 = keyEventHandler;
-			KeyEventHandler value = (KeyEventHandler)Delegate.Remove(keyEventHandler2, keyCh);
-			keyEventHandler = Interlocked.CompareExchange<KeyEventHandler>(ref this.keyHandler, value, keyEventHandler2);
+			previous = current;
+			KeyEventHandler value = (KeyEventHandler)Delegate.Remove(previous, handler);
+			current = Interlocked.CompareExchange<KeyEventHandler>(ref this.keyHandler, value, previous);
 		}
-		while (keyEventHandler != keyEventHandler2);
+		while (current != previous);
 	}
 
 	[UIPermission(SecurityAction.LinkDemand, Window = UIPermissionWindow.AllWindows)]
@@ -94,15 +94,15 @@ public sealed class RecordGrid : DataGridView
 	[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.UnmanagedCode)]
 	protected override bool ProcessDataGridViewKey(KeyEventArgs e)
 	{
-		bool flag = false;
+		bool handled = false;
 		if (this.keyHandler != null)
 		{
 			// Handlers can set SuppressKeyPress to take the key before any default grid handling
 			// runs.
 			this.keyHandler(this, e);
-			flag = e.SuppressKeyPress;
+			handled = e.SuppressKeyPress;
 		}
-		if (flag)
+		if (handled)
 		{
 			return true;
 		}
@@ -185,16 +185,15 @@ public sealed class RecordGrid : DataGridView
 		this.dataTable = dataView.Table;
 		this.Columns.Clear();
 		this.totalWidth = 25;
-		string[] array = this.columnSpecs;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < this.columnSpecs.Length; i++)
 		{
-			string[] array2 = array[i].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
-			string headerName = array2[0];
+			string[] parts = this.columnSpecs[i].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
+			string headerName = parts[0];
 			// Each spec needs at least four parts; width and alignment must parse as Int16.
-			int num = Convert.ToInt16(array2[1]);
-			string text = array2[2].TrimStart(new char[0]);
-			int width = Convert.ToInt16(array2[3]);
-			this.SetColumn(headerName, num, text, width);
+			int alignment = Convert.ToInt16(parts[1]);
+			string fieldName = parts[2].TrimStart();
+			int width = Convert.ToInt16(parts[3]);
+			this.SetColumn(headerName, alignment, fieldName, width);
 		}
 		// Mode 1 fits the parent form to the columns, 2 stretches the columns to the grid, 3 does
 		// both, and any other mode does neither.
@@ -236,16 +235,16 @@ public sealed class RecordGrid : DataGridView
 			dataGridViewComboBoxColumn.MaxDropDownItems = 5;
 			dataGridViewComboBoxColumn.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 			dataGridViewComboBoxColumn.FlatStyle = FlatStyle.Flat;
-			DataTable dataTable = new LookupTable();
-			string[] array = (string[])this.dataTable.Columns[fieldName].ExtendedProperties[ResourceStringDecoder.GetString(1853113955)];
-			for (int i = 0; i < array.Length; i++)
+			DataTable lookup = new LookupTable();
+			string[] items = (string[])this.dataTable.Columns[fieldName].ExtendedProperties[ResourceStringDecoder.GetString(1853113955)];
+			for (int i = 0; i < items.Length; i++)
 			{
-				DataRow dataRow = dataTable.NewRow();
+				DataRow dataRow = lookup.NewRow();
 				dataRow[ResourceStringDecoder.GetString(1853114438)] = i;
-				dataRow[ResourceStringDecoder.GetString(1853113999)] = array[i];
-				dataTable.Rows.Add(dataRow);
+				dataRow[ResourceStringDecoder.GetString(1853113999)] = items[i];
+				lookup.Rows.Add(dataRow);
 			}
-			dataGridViewComboBoxColumn.DataSource = dataTable;
+			dataGridViewComboBoxColumn.DataSource = lookup;
 			dataGridViewComboBoxColumn.ValueMember = ResourceStringDecoder.GetString(1853114438);
 			dataGridViewComboBoxColumn.DisplayMember = ResourceStringDecoder.GetString(1853113999);
 			this.Columns.Add(dataGridViewComboBoxColumn);
@@ -310,65 +309,62 @@ public sealed class RecordGrid : DataGridView
 		this.dataTable = dataView.Table;
 		this.Columns.Clear();
 		this.totalWidth = 25;
-		int num = this.dataTable.Columns.Count - 1;
-		for (int i = 0; i <= num; i++)
+		for (int i = 0; i < this.dataTable.Columns.Count; i++)
 		{
-			string text = this.dataTable.Columns[i].Caption;
+			string caption = this.dataTable.Columns[i].Caption;
 			string columnName = this.dataTable.Columns[i].ColumnName;
-			if (text == string.Empty)
+			if (caption == string.Empty)
 			{
-				text = columnName;
+				caption = columnName;
 			}
 			Type type = this.dataTable.Columns[i].DataType;
 			int maxLength = this.dataTable.Columns[i].MaxLength;
-			int num2 = 9;
+			int charWidth = 9;
 			if (maxLength < 6)
 			{
-				num2 = 11;
+				charWidth = 11;
 			}
-			int num3 = 0;
-			int num4 = 40;
+			int alignment = 0;
+			int width = 40;
 			// Example: an 8-character caption at 9 px gives 72, and MaxLength 20 raises that to
 			// 180.
-			if (text.Length * num2 > num4)
+			if (caption.Length * charWidth > width)
 			{
-				num4 = text.Length * num2;
+				width = caption.Length * charWidth;
 			}
-			if (num4 < maxLength * num2)
+			if (width < maxLength * charWidth)
 			{
-				num4 = maxLength * num2;
+				width = maxLength * charWidth;
 			}
 			// Dates are fixed at 90 px and doubles at 100 px, whatever the caption or length.
 			if (type == typeof(DateTime))
 			{
-				num3 = 1;
-				num4 = 90;
+				alignment = 1;
+				width = 90;
 			}
 			if (type == typeof(double))
 			{
-				num3 = 2;
-				num4 = 100;
+				alignment = 2;
+				width = 100;
 			}
 			if (type == typeof(short))
 			{
-				num3 = 1;
-				string[] array = (string[])this.dataTable.Columns[i].ExtendedProperties[ResourceStringDecoder.GetString(1853113955)];
+				alignment = 1;
+				string[] items = (string[])this.dataTable.Columns[i].ExtendedProperties[ResourceStringDecoder.GetString(1853113955)];
 				// A lookup column is widened to fit its longest item text.
-				if (array != null)
+				if (items != null)
 				{
-					int num5 = 0;
-					string[] array2 = array;
-					for (int j = 0; j < array2.Length; j++)
+					int longest = 0;
+					foreach (string item in items)
 					{
-						string text2 = array2[j];
-						if (text2.Length > num5)
+						if (item.Length > longest)
 						{
-							num5 = text2.Length;
+							longest = item.Length;
 						}
 					}
-					if (num4 < num5 * num2)
+					if (width < longest * charWidth)
 					{
-						num4 = num5 * num2;
+						width = longest * charWidth;
 					}
 				}
 			}
@@ -376,10 +372,10 @@ public sealed class RecordGrid : DataGridView
 			{
 				if (maxLength < 6)
 				{
-					num3 = 1;
+					alignment = 1;
 				}
 			}
-			this.SetColumn(text, num3, columnName, num4);
+			this.SetColumn(caption, alignment, columnName, width);
 		}
 	}
 
@@ -388,25 +384,25 @@ public sealed class RecordGrid : DataGridView
 	/// </summary>
 	private void SetFormWidth()
 	{
-		int num = this.totalWidth;
-		int width = Screen.PrimaryScreen.Bounds.Width;
-		if (num > width - 8)
+		int width = this.totalWidth;
+		int screenWidth = Screen.PrimaryScreen.Bounds.Width;
+		if (width > screenWidth - 8)
 		{
-			num = width - 8;
+			width = screenWidth - 8;
 		}
-		this.Parent.Width = num + 8;
-		this.Width = num;
+		this.Parent.Width = width + 8;
+		this.Width = width;
 	}
 
 	private void FlexibleTable()
 	{
 		// Example: a grid Width of 520 with totalWidth 1020 scales every column by 500/1000 = 0.5.
 		// The 20 px margin stays out of the ratio.
-		double num = (double)(this.Width - 20) / (double)(this.totalWidth - 20);
+		double scale = (double)(this.Width - 20) / (double)(this.totalWidth - 20);
 		foreach (DataGridViewColumn dataGridViewColumn in this.Columns)
 		{
 			// Scaled widths above Int16.MaxValue throw an OverflowException.
-			dataGridViewColumn.Width = Convert.ToInt16(dataGridViewColumn.Width * num);
+			dataGridViewColumn.Width = Convert.ToInt16(dataGridViewColumn.Width * scale);
 		}
 	}
 
@@ -482,21 +478,21 @@ public sealed class RecordGrid : DataGridView
 	/// </summary>
 	public int AddInputBoxes(Panel p)
 	{
-		int num = 0;
-		bool flag = true;
+		int left = 0;
+		bool first = true;
 		for (int i = 0; i < this.columnSpecs.Length; i++)
 		{
 			int width = this.Columns[i].Width;
-			string[] array = this.columnSpecs[i].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
-			if (array.Length > 4)
+			string[] parts = this.columnSpecs[i].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
+			if (parts.Length > 4)
 			{
-				string text = ResourceStringDecoder.GetString(1853113986) + array[2].TrimStart(new char[0]);
-				if (flag)
+				string totalColumn = ResourceStringDecoder.GetString(1853113986) + parts[2].TrimStart();
+				if (first)
 				{
-					flag = false;
+					first = false;
 					Label label = new Label();
 					// A single caption label sits 80 px to the left of the first total box.
-					label.Location = new Point(num - 80, 1);
+					label.Location = new Point(left - 80, 1);
 					label.Name = ResourceStringDecoder.GetString(1853114004);
 					label.Size = new Size(80, 22);
 					label.TabIndex = 0;
@@ -504,43 +500,43 @@ public sealed class RecordGrid : DataGridView
 					label.TextAlign = ContentAlignment.MiddleRight;
 					p.Controls.Add(label);
 				}
-				NumericTextBox textBox2 = new NumericTextBox();
-				textBox2.Location = new Point(num, 1);
-				textBox2.Name = text;
-				textBox2.Size = new Size(width, 22);
-				textBox2.TabIndex = 0;
-				textBox2.Text = ResourceStringDecoder.GetString(1853114244);
-				textBox2.TextAlign = HorizontalAlignment.Right;
-				textBox2.SetValue(0.0);
-				textBox2.TabStop = false;
-				p.Controls.Add(textBox2);
-				Binding binding = new Binding(ResourceStringDecoder.GetString(1853114040), this.DataSource, text);
-				textBox2.DataBindings.Add(binding);
+				NumericTextBox totalBox = new NumericTextBox();
+				totalBox.Location = new Point(left, 1);
+				totalBox.Name = totalColumn;
+				totalBox.Size = new Size(width, 22);
+				totalBox.TabIndex = 0;
+				totalBox.Text = ResourceStringDecoder.GetString(1853114244);
+				totalBox.TextAlign = HorizontalAlignment.Right;
+				totalBox.SetValue(0.0);
+				totalBox.TabStop = false;
+				p.Controls.Add(totalBox);
+				Binding binding = new Binding(ResourceStringDecoder.GetString(1853114040), this.DataSource, totalColumn);
+				totalBox.DataBindings.Add(binding);
 			}
-			num += width;
+			left += width;
 		}
-		return num;
+		return left;
 	}
 
 	public void ComputeRunningTotals(DataView d)
 	{
 		// Row i total = row i-1 total + row i value, in the view's current sort order, so the data
 		// must already hold a column for each total.
-		for (int num = 0; num < d.Count; num++)
+		for (int row = 0; row < d.Count; row++)
 		{
-			for (int num2 = 0; num2 < this.columnSpecs.Length; num2++)
+			for (int spec = 0; spec < this.columnSpecs.Length; spec++)
 			{
-				string[] array = this.columnSpecs[num2].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
-				if (array.Length > 4)
+				string[] parts = this.columnSpecs[spec].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
+				if (parts.Length > 4)
 				{
-					string text = array[2].TrimStart(new char[0]);
-					string text2 = ResourceStringDecoder.GetString(1853113986) + text;
-					double num3 = 0.0;
-					if (num > 0)
+					string fieldName = parts[2].TrimStart();
+					string totalColumn = ResourceStringDecoder.GetString(1853113986) + fieldName;
+					double previous = 0.0;
+					if (row > 0)
 					{
-						num3 = Convert.ToDouble(d[num - 1][text2]);
+						previous = Convert.ToDouble(d[row - 1][totalColumn]);
 					}
-					d[num][text2] = num3 + Convert.ToDouble(d[num][text]);
+					d[row][totalColumn] = previous + Convert.ToDouble(d[row][fieldName]);
 				}
 			}
 		}
@@ -552,30 +548,30 @@ public sealed class RecordGrid : DataGridView
 	/// </summary>
 	public int PositionInputBoxes(Panel p)
 	{
-		int num = 0;
-		bool flag = true;
+		int left = 0;
+		bool first = true;
 		for (int i = 0; i < this.columnSpecs.Length; i++)
 		{
 			int width = this.Columns[i].Width;
-			string[] array = this.columnSpecs[i].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
+			string[] parts = this.columnSpecs[i].Split(ResourceStringDecoder.GetString(1853114112).ToCharArray());
 			foreach (Control control in p.Controls)
 			{
-				if (control.Name.ToUpper() == (ResourceStringDecoder.GetString(1853113986) + array[2].TrimStart(new char[0])).ToUpper())
+				if (control.Name.ToUpper() == (ResourceStringDecoder.GetString(1853113986) + parts[2].TrimStart()).ToUpper())
 				{
-					control.Left = num;
+					control.Left = left;
 					control.Width = width;
-					if (flag)
+					if (first)
 					{
-						flag = false;
+						first = false;
 						// Assumes the caption label sits at index 1 in the panel's controls.
-						Control control2 = p.Controls[1];
-						control2.Left = num - 80;
+						Control caption = p.Controls[1];
+						caption.Left = left - 80;
 					}
 				}
 			}
-			num += width;
+			left += width;
 		}
-		return num;
+		return left;
 	}
 
 	private DataGridViewCellStyle dateCellStyle;

@@ -2,29 +2,29 @@ using System.Windows.Forms;
 
   static class StreamCipher {
     /// <summary>
-    /// Transforms Y in place and returns it; X needs at least 3 bytes, and X[0..2] together with
-    /// Y's length seed the key stream.
+    /// Transforms data in place and returns it; key needs at least 3 bytes, and key[0..2]
+    /// together with data's length seed the key stream.
     /// </summary>
-    public static byte[] Transform (byte[] X, byte[] Y) {
-      byte X1 = X[1];
-      int Z2 = Y.Length;
-      byte X2 = (byte)(Z2 + 11 ^ X1 + 7);
-      uint X3 = (uint)(X[0] | (uint)X[2] << 8) + ((uint)X2 << 3);
-      ushort X4 = 0;
-      for (int Z3 = 0; Z3 < Z2; Z3++) {
-        if ((Z3 & 1) == 0) {
+    public static byte[] Transform (byte[] key, byte[] data) {
+      byte salt = key[1];
+      int length = data.Length;
+      byte previous = (byte)(length + 11 ^ salt + 7);
+      uint seed = (uint)(key[0] | (uint)key[2] << 8) + ((uint)previous << 3);
+      ushort stream = 0;
+      for (int index = 0; index < length; index++) {
+        if ((index & 1) == 0) {
           // Linear congruential step; one 16-bit output gives two key bytes, low byte first.
-          X3 = (X3 * 214013U) + 2531011U;
-          X4 = (ushort)(X3 >> 16);
+          seed = (seed * 214013U) + 2531011U;
+          stream = (ushort)(seed >> 16);
         }
-        byte Y3 = (byte)X4;
-        X4 >>= 8;
-        byte Z4 = Y[Z3];
-        Y[Z3] = (byte)(Z4 ^ X1 ^ (X2 + 3) ^ Y3);
+        byte streamByte = (byte)stream;
+        stream >>= 8;
+        byte input = data[index];
+        data[index] = (byte)(input ^ salt ^ (previous + 3) ^ streamByte);
         // The next byte's key uses the input byte, not the output, so this is not symmetric for
         // reversal.
-        X2 = Z4;
+        previous = input;
       }
-      return Y;
+      return data;
     }
   }
