@@ -9,7 +9,7 @@ public sealed partial class DriveSelectionForm : Form
 	{
 		this.InitializeComponent();
 		// SelectedIndex 0 below throws if GetDriveNames returns an empty array.
-		driveBox.Items.AddRange((object[])this.GetDriveNames());
+		driveBox.Items.AddRange(this.GetDriveNames());
 		driveBox.SelectedIndex = 0;
 	}
 

@@ -35,9 +35,8 @@ public class ImageButton : Button
 	/// </summary>
 	protected void LoadImages(string name)
 	{
-		new ImageLoader();
-		this.imageList.Images.Add((Image)ImageLoader.LoadImage(name + ResourceStringDecoder.GetString(1853114326), 0, 0));
-		this.imageList.Images.Add((Image)ImageLoader.LoadImage(name + ResourceStringDecoder.GetString(1853114345), 0, 0));
+		this.imageList.Images.Add(ImageLoader.LoadImage(name + ResourceStringDecoder.GetString(1853114326), 0, 0));
+		this.imageList.Images.Add(ImageLoader.LoadImage(name + ResourceStringDecoder.GetString(1853114345), 0, 0));
 	}
 
 	private void HandleMouseDown(object sender, MouseEventArgs e)

@@ -15,7 +15,7 @@ public sealed class ImageLoader
 	/// Loads the named image embedded in the program, scaled when width and height are above 0.
 	/// An image that is not embedded gives a blank placeholder of the same size, 18 x 18 for 0.
 	/// </summary>
-	public static object LoadImage(string name, int width, int height)
+	public static Image LoadImage(string name, int width, int height)
 	{
 		Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
 		if (stream == null)

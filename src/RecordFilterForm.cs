@@ -331,7 +331,6 @@ public sealed class RecordFilterForm : Form {
 
     #region Methods
       // Show the form in mode 0.
-      [STAThread]
       public static DialogResult ShowBrowse(MainForm mainForm) {
          var dlg = new RecordFilterForm();
          // The title and layout are set before the form is shown; the data is bound later in the
@@ -409,9 +408,9 @@ public sealed class RecordFilterForm : Form {
          Type type   = table.Columns[firstColumnBox.SelectedIndex].DataType;
          firstOperatorBox.Items.Clear();
          if (type == typeof(string)) {
-            firstOperatorBox.Items.AddRange((object[])stringOperators);
+            firstOperatorBox.Items.AddRange(stringOperators);
          } else {
-            firstOperatorBox.Items.AddRange((object[])numberOperators);
+            firstOperatorBox.Items.AddRange(numberOperators);
          };
          // Selecting index 0 raises FirstOperatorChanged, which moves focus only for indexes above
          // 0, so the Focus call below is needed.
@@ -456,9 +455,9 @@ public sealed class RecordFilterForm : Form {
          Type type   = table.Columns[secondColumnBox.SelectedIndex].DataType;
          secondOperatorBox.Items.Clear();
          if (type == typeof(string)) {
-            secondOperatorBox.Items.AddRange((object[])stringOperators);
+            secondOperatorBox.Items.AddRange(stringOperators);
          } else {
-            secondOperatorBox.Items.AddRange((object[])numberOperators);
+            secondOperatorBox.Items.AddRange(numberOperators);
          };
          secondOperatorBox.SelectedIndex = 0;
          secondOperatorBox.Focus();

@@ -126,7 +126,7 @@ internal static class Tests
 
 	private static void MissingImageGivesBlankPlaceholder()
 	{
-		Image image = (Image)ImageLoader.LoadImage("not-embedded.png", 0, 0);
+		Image image = ImageLoader.LoadImage("not-embedded.png", 0, 0);
 		Check(image != null && image.Width == 18 && image.Height == 18, "no 18 x 18 placeholder");
 	}
 }
