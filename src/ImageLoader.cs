@@ -25,7 +25,11 @@ public sealed class ImageLoader
 		Image image = Image.FromStream(stream);
 		if (width > 0 && height > 0)
 		{
-			return new Bitmap(image, width, height);
+			// The scaled copy is all that is returned, so the unscaled image is released here.
+			using (image)
+			{
+				return new Bitmap(image, width, height);
+			}
 		}
 		return image;
 	}
